@@ -11,7 +11,7 @@ public class DanceScene : MonoBehaviour
     // Use this for initialization
     IEnumerator Start ()
     {
-        ElneRex.ShowAddBanner(ElneRex.BannerPosition.TOP);
+        ElneRex.ShowAddBanner(ElneRex.BannerPosition.Top);
         GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().CurrentResolutionOverride.autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit;
         // Brings the body back to local x 0 after DressUpScene's NextBtnFun slid it to x -10.
         iTween.MoveTo(GameObject.Find("CharacterBody"), iTween.Hash("x", 0.0f, "islocal", true, "easeType", iTween.EaseType.linear, "time", 0.5f));

@@ -82,7 +82,7 @@ public class DressUpScene : MonoBehaviour
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
         GameObject.Find("ShirtChest").GetComponent<SpriteRenderer>().sprite = _Shirts[s-1];
         GameObject.Find("LeftSleeve").GetComponent<SpriteRenderer>().sprite = _LeftSleeve[s-1];
-        GameObject.Find("RightSleeve").GetComponent<SpriteRenderer>().sprite = _LeftSleeve[s - 1];
+        GameObject.Find("RightSleeve").GetComponent<SpriteRenderer>().sprite = _RightSleeve[s - 1];
 
         // Reparenting makes the clothing pieces follow the body part they sit on.
         GameObject.Find("ShirtChest").transform.parent = GameObject.Find("Upper").transform;
