@@ -9,7 +9,7 @@ using static Play;
 Scenes.Register();
 SceneManager.LoadScene(0);
 Until("MainScene");
-Engine.Run(1);
+Engine.Run(1.5f);
 Say($"doors open: {Find("OpenDoorLeft").GetComponent<SpriteRenderer>().enabled}, play button scale {Find("PlayBtn").transform.localScale}");
 
 Press("MainScene", "PlayBtn");
@@ -45,7 +45,7 @@ while (!Unlocked("Blower"))
     Stroke(Find("Trimmer"), Find(ch + "BeardMask" + ++trims));
 Step("trimmer", trims, $"{trims} beard masks on, blower unlocked");
 Stroke(Find("Blower"), Find("Hairs-orignal"));
-Engine.Run(7);
+Engine.Run(7.5f);
 Step("blower", 1, $"dye unlocked {Unlocked("HairDyer")}");
 int dyes = 0;
 while (Find("HairDyer").GetComponent<Drag>() != null)
@@ -54,7 +54,7 @@ while (Find("HairDyer").GetComponent<Drag>() != null)
     Stroke(Find("HairDyer"), Find("Beard-orignal"));
     dyes += 2;
 }
-Engine.Run(4);
+Engine.Run(4.5f);
 Step("dye", dyes, $"hair dye alpha {Alpha("Hairs-orignal"):0.0}, beard dye alpha {Alpha("Beard-orignal"):0.0}, spa table at {Find("TableSpaItems").transform.localPosition}");
 
 Step("pimple remover", StrokeUntil(() => Unlocked("TableMudMask"), "Pimple_Remover", "Pimples"), "mud table unlocked");
@@ -71,12 +71,12 @@ foreach (var (mask, drops, next) in new[] { ("Mud", "Mud Drops", "TableMintMask"
         $"{mask}-mask alpha {Alpha(mask + "-mask"):0.0}, " + (next == "" ? "steamer unlocked" : next + " unlocked " + Unlocked(next)));
 }
 Press("CuttingScene", "SteamerBtnFun", null, "Btn-Off");
-Engine.Run(8);
+Engine.Run(8.5f);
 Step("steamer", 1, $"face wash unlocked {Unlocked("TableFaceWash")}");
 Step("face wash", StrokeUntil(() => Unlocked("CreamBrush"), "TableFaceWash", "Facewash Mask", 30), $"face wash alpha {Alpha("Facewash Mask"):0.0}, cream unlocked");
 Step("shower", StrokeUntil(() => Find("Indicator08").GetComponent<SpriteRenderer>().enabled, "Shower", "Facewash Mask"), $"face wash alpha {Alpha("Facewash Mask"):0.0}");
 Step("cream", StrokeUntil(() => Find("CreamBrush").GetComponent<Drag>() == null, "CreamBrush", "FaceWhitning", 30), $"cream alpha {Alpha("FaceWhitning"):0.0}");
-Engine.Run(1);
+Engine.Run(1.5f);
 Say($"next button at {Find("next").transform.localPosition}");
 Press("CuttingScene", "NextBtn");
 
@@ -86,7 +86,7 @@ Press("DressUpScene", "MainSelectionBtnFun", 1);
 Press("DressUpScene", "ShirtBtnFun", 2);
 Say($"shirt 2: {Find("ShirtChest").GetComponent<SpriteRenderer>().sprite}, {Find("LeftSleeve").GetComponent<SpriteRenderer>().sprite}, {Find("RightSleeve").GetComponent<SpriteRenderer>().sprite}");
 Press("DressUpScene", "TickBtnFun", 5);
-Engine.Run(1);
+Engine.Run(1.5f);
 Say($"tick 5: grids closed ({Shown("SelectionGrid", 5) == ""}), next button at {Find("next").transform.localPosition}");
 Press("DressUpScene", "NextBtnFun");
 
