@@ -38,7 +38,7 @@ namespace GoogleMobileAds.Api
         }
 
         /// <summary>A test's own call: the network answers with a video.</summary>
-        public void Load() => loaded = true;
+        public void MakeLoaded() => loaded = true;
 
         /// <summary>A test's own call: the network answers with an error.</summary>
         public void FailToLoad(string message) =>

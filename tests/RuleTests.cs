@@ -93,7 +93,7 @@ public class RuleTests : Round
         Printed();
         RewardBasedVideoAd.Instance.FailToLoad("No fill");
         Assert.Contains("AdMob: rewarded video requested", Printed());
-        RewardBasedVideoAd.Instance.Load();
+        RewardBasedVideoAd.Instance.MakeLoaded();
         Engine.MouseDown(item.gameObject, default);
         Assert.Contains("AdMob: rewarded video shown", Printed());
         Assert.Equal(1, PlayerPrefs.GetInt("Glasses3"));
