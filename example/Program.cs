@@ -1,5 +1,6 @@
 // The start: plays Unity's part for one round of the game on the stand-in engine, from the main
-// menu back to the main menu, and prints what each press and stroke changed.
+// menu back to the main menu, where the player quits by the exit pop-up, and prints what each
+// press and stroke changed.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -85,6 +86,11 @@ Say($"dress-up: customer at {Find("Next Scene").transform.position} on {Find("Ne
 Press("DressUpScene", "MainSelectionBtnFun", 1);
 Press("DressUpScene", "ShirtBtnFun", 2);
 Say($"shirt 2: {Find("ShirtChest").GetComponent<SpriteRenderer>().sprite}, {Find("LeftSleeve").GetComponent<SpriteRenderer>().sprite}, {Find("RightSleeve").GetComponent<SpriteRenderer>().sprite}");
+var locked = Find("RewardedShirt5");
+Engine.MouseDown(locked, locked.transform.position);
+Engine.Frame();
+Say($"locked shirt 5 tapped: icon {Find("VideoIcon").GetComponent<SpriteRenderer>().sprite}, pop-up plays {Find("RewardedPopUp").GetComponent<Animator>().state}");
+Say($"its button sends {(Press("DressUpScene", "ShirtBtnFun", 5, "RewardedShirt5") ? "ShirtBtnFun" : "nothing")}, shirt still {Find("ShirtChest").GetComponent<SpriteRenderer>().sprite}");
 Press("DressUpScene", "TickBtnFun", 5);
 Engine.Run(1.5f);
 Say($"tick 5: grids closed ({Shown("SelectionGrid", 5) == ""}), next button at {Find("next").transform.localPosition}");
@@ -97,6 +103,18 @@ Say($"Home button at {Find("Home").transform.localPosition}");
 Press("DanceScene", "homeBtnFun");
 Until("MainScene");
 Say($"back at the main menu, customer gone: {GameObject.Find("CharacterBody") == null && GameObject.Find("Next Scene") == null}");
+Press("ExitPopUpHandler", "ShowRatePopUp");
+Engine.Run(1);
+var rate = Find("RatePopUp");
+Say($"rate pop-up scale {rate.transform.localScale}");
+Press("ExitPopUpHandler", "Later");
+Say($"Later: rate pop-up shrinking, scale {rate.transform.localScale}; {Engine.scene} goes to scene {LoadingScene.SceneNumber}");
+Until("MainScene");
+Say($"scene {ExitPopUpHandler.LevelNmbr} loaded: {Engine.scene}");
+Press("ExitPopUpHandler", "ShowPopUp");
+Engine.Run(1);
+Say($"exit pop-up scale {Find("ExitPopUp").transform.localScale}, Yes:");
+Press("ExitPopUpHandler", "OnClickYesBtn");
 
 static void Say(string what) => Console.WriteLine("  " + what);
 

@@ -105,6 +105,11 @@ public static class Scenes
         Make("ClosedDoor");
         Make("PlayBtn").transform.localScale = new Vector3(0, 0, 0);
         Make("MainScene").AddComponent<MainScene>();
+        var popUps = Make("ExitPopUpHandler").AddComponent<ExitPopUpHandler>();
+        (popUps._PopUp, popUps._RatePopUp, popUps.video_NotPoup, popUps.EnterNet_NotPoup) =
+            (Make("ExitPopUp"), Make("RatePopUp"), Make("VideoNotPopUp"), Make("EnterNetNotPopUp"));
+        foreach (var popUp in new[] { popUps._PopUp, popUps._RatePopUp, popUps.video_NotPoup, popUps.EnterNet_NotPoup })
+            popUp.transform.localScale = new Vector3(0, 0, 0);
     }
 
     static void CharacterSelection()
@@ -228,6 +233,15 @@ public static class Scenes
         scene._JeansTops = Sprites("JeansTop", 5);
         scene._JeansLeftlower = Sprites("JeansLeftLower", 5);
         scene._JeansRightlower = Sprites("JeansRightLower", 5);
+
+        // The fifth shirt's button is locked behind a rewarded video: greyed, its button off, with a
+        // video icon on it. PlayerPrefs keeps its unlock under its name, which no other object has.
+        var locked = Make("RewardedShirt5", scene._SelectionGrids[0]);
+        locked.GetComponent<tk2dButton>().enabled = false;
+        locked.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.5f);
+        var rewarded = locked.AddComponent<ElneRex_Rewarded_tk2d>();
+        (rewarded.lockIcon, rewarded.videoIcon, rewarded.RewardedPopUp) = (Blank("Lock"), Make("VideoIcon", locked), Make("RewardedPopUp"));
+        rewarded.videoIcon.GetComponent<SpriteRenderer>().sprite = Blank("Video");
     }
 
     static void DanceScene()

@@ -207,9 +207,7 @@ public class JobTests : Round
     [Fact]
     public void NextCarriesTheCustomerOntoTheBodyOfTheDressUp()
     {
-        Salon();
-        Press("CuttingScene", "NextBtn");
-        Until("DressUpScene");
+        DressUp();
         var customer = Find("Next Scene");
         Assert.Equal("CharacterBody", customer.transform.parent.name);
         Assert.Equal(new Vector3(0.153f, 1.097f, 0).ToString(), customer.transform.position.ToString());
@@ -221,9 +219,7 @@ public class JobTests : Round
     [Fact]
     public void DressUpGridsDressTheCustomerAndTickFiveBringsNext()
     {
-        Salon(customer: 1);
-        Press("CuttingScene", "NextBtn");
-        Until("DressUpScene");
+        DressUp(1);
         Press("DressUpScene", "MainSelectionBtnFun", 3);
         Assert.Equal("SelectionGrid3", Shown("SelectionGrid", 5));
         Assert.True(Renderer("At-Selection").enabled);
@@ -257,9 +253,7 @@ public class JobTests : Round
     [Fact]
     public void TheCustomerDancesHomeComesAfterFifteenSecondsAndLeadsToTheMainMenu()
     {
-        Salon(customer: 2);
-        Press("CuttingScene", "NextBtn");
-        Until("DressUpScene");
+        DressUp(2);
         Press("DressUpScene", "NextBtnFun");
         Until("DanceScene");
         var body = Find("CharacterBody");
@@ -278,44 +272,45 @@ public class JobTests : Round
     [Fact]
     public void RewardedItemUnlocksWhenItsVideoIsWatched()
     {
-        var item = RewardedItems.Make("Shirt5");
-        Engine.Frame();
+        DressUp();
+        Press("DressUpScene", "MainSelectionBtnFun", 1);
+        var item = Find("RewardedShirt5").GetComponent<ElneRex_Rewarded_tk2d>();
         Assert.Equal("Lock", item.videoIcon.GetComponent<SpriteRenderer>().sprite.name);
         Engine.MouseDown(item.gameObject, default);
         Assert.Equal("RewardedPop", item.RewardedPopUp.GetComponent<Animator>().state);
+        Assert.False(Press("DressUpScene", "ShirtBtnFun", 5, "RewardedShirt5"));
 
         Advertisement.MakeReady("rewardedVideo", ShowResult.Finished);
         Engine.Frame();
         Assert.Equal("Video", item.videoIcon.GetComponent<SpriteRenderer>().sprite.name);
         Engine.MouseDown(item.gameObject, default);
         Engine.Frame();
-        Assert.Equal(1, PlayerPrefs.GetInt("Shirt5"));
-        Assert.True(item.GetComponent<tk2dButton>().enabled);
+        Assert.Equal(1, PlayerPrefs.GetInt("RewardedShirt5"));
         Assert.Null(item.GetComponent<ElneRex_Rewarded_tk2d>());
+        Assert.True(Press("DressUpScene", "ShirtBtnFun", 5, "RewardedShirt5"));
+        Assert.Equal("Shirt5", Renderer("ShirtChest").sprite.name);
     }
 
     [Fact]
     public void ExitAndRatePopUpsShowHideQuitAndRate()
     {
-        var handler = ExitPopUps.Make();
-        handler.ShowPopUp();
-        handler.ShowRatePopUp();
+        Load("MainScene");
+        var handler = Find("ExitPopUpHandler").GetComponent<ExitPopUpHandler>();
+        Press("ExitPopUpHandler", "ShowPopUp");
+        Press("ExitPopUpHandler", "ShowRatePopUp");
         Engine.Run(1);
         Assert.Equal(1f, handler._PopUp.transform.localScale.x);
         Assert.Equal(1f, handler._RatePopUp.transform.localScale.x);
-        handler.HidePopUp();
+        Press("ExitPopUpHandler", "HidePopUp");
         Engine.Run(0.5f);
         Assert.Equal(0f, handler._PopUp.transform.localScale.x);
         Printed();
-        handler.gameObject.SendMessage("OnClickYesBtn");
+        Press("ExitPopUpHandler", "OnClickYesBtn");
         Assert.Contains("Application.Quit", Printed());
         ExitPopUpHandler.LevelNmbr = 2;
-        handler.gameObject.SendMessage("RateUs");
+        Press("ExitPopUpHandler", "RateUs");
         Assert.Contains("Application.OpenURL https://play.google.com/store/apps/details?id=", Printed());
         Until("RoomSelection");
-        ExitPopUpHandler.LevelNmbr = 1;
-        ExitPopUps.Make().gameObject.SendMessage("Later");
-        Until("CharacterSelection");
     }
 
     [Fact]
@@ -359,9 +354,7 @@ public class JobTests : Round
         Load("RoomSelection");
         Press("BackBtn", "back");
         Assert.Contains("Unity Ads: video video shown", Printed());
-        Salon();
-        Press("CuttingScene", "NextBtn");
-        Until("DressUpScene");
+        DressUp();
         Assert.Contains("requested at the Bottom", Printed());
     }
 }

@@ -48,41 +48,15 @@ public abstract class Round : IDisposable
         Load("CuttingScene");
     }
 
+    /// <summary>The dress-up, reached from the salon with that customer by its next button.</summary>
+    protected static void DressUp(int customer = 0)
+    {
+        Salon(customer);
+        Play.Press("CuttingScene", "NextBtn");
+        Play.Until("DressUpScene");
+    }
+
     protected static SpriteRenderer Renderer(string name) => Play.Find(name).GetComponent<SpriteRenderer>();
 
     protected static Vector3 Local(string name) => Play.Find(name).transform.localPosition;
-}
-
-/// <summary>A locked item of a grid, as a scene holds it: greyed, its button off, a video icon on it.</summary>
-public static class RewardedItems
-{
-    public static ElneRex_Rewarded_tk2d Make(string name)
-    {
-        var item = Scenes.Make(name);
-        item.GetComponent<tk2dButton>().enabled = false;
-        item.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.5f);
-        var rewarded = item.AddComponent<ElneRex_Rewarded_tk2d>();
-        rewarded.lockIcon = new Sprite { name = "Lock" };
-        rewarded.videoIcon = Scenes.Make("VideoIcon", item);
-        rewarded.videoIcon.GetComponent<SpriteRenderer>().sprite = new Sprite { name = "Video" };
-        rewarded.RewardedPopUp = Scenes.Make("RewardedPopUp");
-        return rewarded;
-    }
-}
-
-/// <summary>The exit, rate, no-video and no-internet pop-ups with their handler, started.</summary>
-public static class ExitPopUps
-{
-    public static ExitPopUpHandler Make()
-    {
-        var handler = Scenes.Make("PopUpHandler").AddComponent<ExitPopUpHandler>();
-        handler._PopUp = Scenes.Make("ExitPopUp");
-        handler._RatePopUp = Scenes.Make("RatePopUp");
-        handler.video_NotPoup = Scenes.Make("VideoNotPopUp");
-        handler.EnterNet_NotPoup = Scenes.Make("EnterNetNotPopUp");
-        foreach (var popUp in new[] { handler._PopUp, handler._RatePopUp, handler.video_NotPoup, handler.EnterNet_NotPoup })
-            popUp.transform.localScale = new Vector3(0, 0, 0);
-        Engine.Frame();
-        return handler;
-    }
 }

@@ -78,15 +78,16 @@ public class RuleTests : Round
     [Fact]
     public void ARewardedItemUnlocksOnlyForAWatchedVideoAndStaysUnlockedAtTheNextStart()
     {
-        var item = RewardedItems.Make("Glasses3");
-        Engine.Frame();
+        DressUp();
+        Press("DressUpScene", "MainSelectionBtnFun", 1);
+        var item = Find("RewardedShirt5").GetComponent<ElneRex_Rewarded_tk2d>();
         foreach (var result in new[] { ShowResult.Skipped, ShowResult.Failed })
         {
             Advertisement.MakeReady("rewardedVideo", result);
             Engine.Frame();
             Engine.MouseDown(item.gameObject, default);
             Engine.Frame();
-            Assert.Equal(0, PlayerPrefs.GetInt("Glasses3"));
+            Assert.Equal(0, PlayerPrefs.GetInt("RewardedShirt5"));
             Assert.NotNull(item.GetComponent<ElneRex_Rewarded_tk2d>());
         }
 
@@ -96,11 +97,13 @@ public class RuleTests : Round
         RewardBasedVideoAd.Instance.MakeLoaded();
         Engine.MouseDown(item.gameObject, default);
         Assert.Contains("AdMob: rewarded video shown", Printed());
-        Assert.Equal(1, PlayerPrefs.GetInt("Glasses3"));
+        Assert.Equal(1, PlayerPrefs.GetInt("RewardedShirt5"));
 
-        var again = RewardedItems.Make("Glasses3");
+        Press("BackBtn", "BackForDressUp");
+        DressUp();
+        Press("DressUpScene", "MainSelectionBtnFun", 1);
         Engine.Frame();
-        Engine.Frame();
+        var again = Find("RewardedShirt5");
         Assert.Null(again.GetComponent<ElneRex_Rewarded_tk2d>());
         Assert.True(again.GetComponent<tk2dButton>().enabled);
         Assert.Equal(1f, again.GetComponent<SpriteRenderer>().color.a);
@@ -124,9 +127,7 @@ public class RuleTests : Round
         Press("BackBtn", "BackForCuttingScene");
         Until("CharacterSelection");
         Assert.Null(GameObject.Find("Next Scene"));
-        Salon();
-        Press("CuttingScene", "NextBtn");
-        Until("DressUpScene");
+        DressUp();
         Press("BackBtn", "BackForDressUp");
         Until("CharacterSelection");
         Assert.Null(GameObject.Find("CharacterBody"));
