@@ -88,7 +88,6 @@ Press("DressUpScene", "ShirtBtnFun", 2);
 Say($"shirt 2: {Find("ShirtChest").GetComponent<SpriteRenderer>().sprite}, {Find("LeftSleeve").GetComponent<SpriteRenderer>().sprite}, {Find("RightSleeve").GetComponent<SpriteRenderer>().sprite}");
 var locked = Find("RewardedShirt5");
 Engine.MouseDown(locked, locked.transform.position);
-Engine.Frame();
 Say($"locked shirt 5 tapped: icon {Find("VideoIcon").GetComponent<SpriteRenderer>().sprite}, pop-up plays {Find("RewardedPopUp").GetComponent<Animator>().state}");
 Say($"its button sends {(Press("DressUpScene", "ShirtBtnFun", 5, "RewardedShirt5") ? "ShirtBtnFun" : "nothing")}, shirt still {Find("ShirtChest").GetComponent<SpriteRenderer>().sprite}");
 Press("DressUpScene", "TickBtnFun", 5);

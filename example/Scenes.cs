@@ -105,11 +105,11 @@ public static class Scenes
         Make("ClosedDoor");
         Make("PlayBtn").transform.localScale = new Vector3(0, 0, 0);
         Make("MainScene").AddComponent<MainScene>();
-        var popUps = Make("ExitPopUpHandler").AddComponent<ExitPopUpHandler>();
-        (popUps._PopUp, popUps._RatePopUp, popUps.video_NotPoup, popUps.EnterNet_NotPoup) =
-            (Make("ExitPopUp"), Make("RatePopUp"), Make("VideoNotPopUp"), Make("EnterNetNotPopUp"));
-        foreach (var popUp in new[] { popUps._PopUp, popUps._RatePopUp, popUps.video_NotPoup, popUps.EnterNet_NotPoup })
+        var popUps = Make(null, "ExitPopUp", "RatePopUp", "VideoNotPopUp", "EnterNetNotPopUp");
+        foreach (var popUp in popUps)
             popUp.transform.localScale = new Vector3(0, 0, 0);
+        var handler = Make("ExitPopUpHandler").AddComponent<ExitPopUpHandler>();
+        (handler._PopUp, handler._RatePopUp, handler.video_NotPoup, handler.EnterNet_NotPoup) = (popUps[0], popUps[1], popUps[2], popUps[3]);
     }
 
     static void CharacterSelection()

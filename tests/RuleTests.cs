@@ -102,7 +102,6 @@ public class RuleTests : Round
         Press("BackBtn", "BackForDressUp");
         DressUp();
         Press("DressUpScene", "MainSelectionBtnFun", 1);
-        Engine.Frame();
         var again = Find("RewardedShirt5");
         Assert.Null(again.GetComponent<ElneRex_Rewarded_tk2d>());
         Assert.True(again.GetComponent<tk2dButton>().enabled);
