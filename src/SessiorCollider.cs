@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Each scissor entry into a hair-mask collider reveals the next of 35 sprite masks for the active
-/// character; after the 35th the scissors stop and the trimmer opens.
+/// Each scissor entry into a hair-mask collider reveals that one of the 35 sprite masks for the
+/// active character; after the 35th the scissors stop and the trimmer opens.
 /// </summary>
 public class SessiorCollider : MonoBehaviour
 {
@@ -38,14 +38,14 @@ public class SessiorCollider : MonoBehaviour
                 gameObject.GetComponent<Animator>().enabled = true;
                 iTween.RotateTo(gameObject, iTween.Hash("z", 0f, "islocal", true, "easeType", iTween.EaseType.linear, "time", .5f));
                 Debug.Log("Colliding");
-                // Masks 0 to 34 are used, so _Mask, _Mask2 and _Mask3 each need 35 entries.
+                // Counts 0 to 34 reveal a mask, so each character needs 35 hair masks.
                 if (counter <= 34)
                 {
                     GameObject.Find("HairParticle").GetComponent<ParticleSystem>().Play();
                     // Turning on a SpriteMask hides that patch of hair; turning off its collider
                     // keeps the patch from being counted again.
-                    _Mask[counter].GetComponent<SpriteMask>().enabled = true;
-                    _Mask[counter].GetComponent<BoxCollider>().enabled = false;
+                    col.gameObject.GetComponent<SpriteMask>().enabled = true;
+                    col.gameObject.GetComponent<BoxCollider>().enabled = false;
 
                     // On counter 34, the last patch, the scissors give up Drag and move back to
                     // their place.
@@ -82,8 +82,8 @@ public class SessiorCollider : MonoBehaviour
                 if (counter <= 34)
                 {
                     GameObject.Find("HairParticle").GetComponent<ParticleSystem>().Play();
-                    _Mask2[counter].GetComponent<SpriteMask>().enabled = true;
-                    _Mask2[counter].GetComponent<BoxCollider>().enabled = false;
+                    col.gameObject.GetComponent<SpriteMask>().enabled = true;
+                    col.gameObject.GetComponent<BoxCollider>().enabled = false;
 
                     if (counter >= 34)
                     {
@@ -117,8 +117,8 @@ public class SessiorCollider : MonoBehaviour
                     // For the third character the cutting sound only plays while masks are still
                     // being revealed.
                     GameObject.Find("hair remove - peeling").GetComponent<AudioSource>().Play();
-                    _Mask3[counter].GetComponent<SpriteMask>().enabled = true;
-                    _Mask3[counter].GetComponent<BoxCollider>().enabled = false;
+                    col.gameObject.GetComponent<SpriteMask>().enabled = true;
+                    col.gameObject.GetComponent<BoxCollider>().enabled = false;
 
                     if (counter >= 34)
                     {

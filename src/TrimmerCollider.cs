@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Beard trimming. One counter indexes whichever of the three mask arrays matches the touched
-/// mask's tag, so each array needs at least 23 entries (indices 0 to 22).
+/// Beard trimming. Each touched beard patch of the active character is trimmed once; after the
+/// 23rd the trimmer stops and the blower opens.
 /// </summary>
 public class TrimmerCollider : MonoBehaviour
 {
@@ -42,9 +42,9 @@ public class TrimmerCollider : MonoBehaviour
                     GameObject.Find("TrimmerParticle").GetComponent<ParticleSystem>().Play();
                     // Enabling the SpriteMask shows this patch as trimmed. Disabling its collider
                     // keeps the same patch from being counted again.
-                    _BeardMask01[BeardCount].GetComponent<SpriteMask>().enabled = true;
-                    _BeardMask01[BeardCount].GetComponent<BoxCollider>().enabled = false;
-                    // Runs on the last patch (index 22). Removing Drag stops the player moving the
+                    col.gameObject.GetComponent<SpriteMask>().enabled = true;
+                    col.gameObject.GetComponent<BoxCollider>().enabled = false;
+                    // Runs on the last patch (count 22). Removing Drag stops the player moving the
                     // trimmer, it eases back to local (0, 0.5), and the Blower becomes touchable.
                     if (BeardCount >= 22)
                     {
@@ -72,8 +72,8 @@ public class TrimmerCollider : MonoBehaviour
                 {
                     GameObject.Find("cutting").GetComponent<AudioSource>().Play();
                     GameObject.Find("TrimmerParticle").GetComponent<ParticleSystem>().Play();
-                    _BeardMask02[BeardCount].GetComponent<SpriteMask>().enabled = true;
-                    _BeardMask02[BeardCount].GetComponent<BoxCollider>().enabled = false;
+                    col.gameObject.GetComponent<SpriteMask>().enabled = true;
+                    col.gameObject.GetComponent<BoxCollider>().enabled = false;
                     if (BeardCount >= 22)
                     {
                         GameObject.Find("TrimmerParticle").GetComponent<ParticleSystem>().Stop();
@@ -97,8 +97,8 @@ public class TrimmerCollider : MonoBehaviour
                 {
                     GameObject.Find("cutting").GetComponent<AudioSource>().Play();
                     GameObject.Find("TrimmerParticle").GetComponent<ParticleSystem>().Play();
-                    _BeardMask03[BeardCount].GetComponent<SpriteMask>().enabled = true;
-                    _BeardMask03[BeardCount].GetComponent<BoxCollider>().enabled = false;
+                    col.gameObject.GetComponent<SpriteMask>().enabled = true;
+                    col.gameObject.GetComponent<BoxCollider>().enabled = false;
                     if (BeardCount >= 22)
                     {
                         GameObject.Find("TrimmerParticle").GetComponent<ParticleSystem>().Stop();

@@ -110,10 +110,17 @@ public class JobTests : Round
         Assert.True(Alpha("watar-1") >= 1);
         StrokeUntil(() => Unlocked("Scissor"), "Comb", "Hairs-orignal");
         Assert.True(Alpha("rough-Hair") < 0.05f);
+        // A patch touched twice, out of turn, is the one cut, and only once.
+        Stroke(Find("Scissor"), Find("Ch02HairMask35"));
+        Stroke(Find("Scissor"), Find("Ch02HairMask35"));
+        Assert.False(Find("Ch02HairMask1").GetComponent<SpriteMask>().enabled);
         for (int i = 1; i <= 35; i++)
             Stroke(Find("Scissor"), Find("Ch02HairMask" + i));
         Assert.True(Find("Ch02HairMask35").GetComponent<SpriteMask>().enabled);
         Assert.True(Unlocked("Trimmer"));
+        Stroke(Find("Trimmer"), Find("Ch02BeardMask23"));
+        Stroke(Find("Trimmer"), Find("Ch02BeardMask23"));
+        Assert.False(Find("Ch02BeardMask1").GetComponent<SpriteMask>().enabled);
         for (int i = 1; i <= 23; i++)
             Stroke(Find("Trimmer"), Find("Ch02BeardMask" + i));
         Assert.True(Find("Ch02BeardMask23").GetComponent<SpriteMask>().enabled);
