@@ -36,10 +36,10 @@ public class BlackMaskCollider : MonoBehaviour
                     // Starting from 0, about 100 overlapping physics steps bring alpha to 1.
                     col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, col.gameObject.GetComponent<SpriteRenderer>().color.a + 0.01F);
                 }
-                else
+                else if (gameObject.GetComponent<Drag>())
                 {
-                    // Removing Drag stops further dragging after the mask is done; later stays
-                    // only repeat this finishing branch.
+                    // Removing Drag stops further dragging after the mask is done, and keeps later
+                    // stays out of this finishing branch.
                     Destroy(gameObject.GetComponent<Drag>());
                     GameObject.Find("MaskingBrush").GetComponent<SpriteRenderer>().sprite = BlackBrush;
                     iTween.MoveTo(gameObject, iTween.Hash("x", -1.02f, "y", -2.3f, "islocal", true, "easeType", iTween.EaseType.linear, "time", 1f));

@@ -65,7 +65,7 @@ public class Drag : MonoBehaviour
             }
         }
 
-		Cursor.visible = true;
+		Cursor.visible = false;
 
 		if (ActionMoveEvent != null)
 		{

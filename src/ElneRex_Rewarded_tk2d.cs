@@ -147,4 +147,12 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour {
     
 
     }
+
+    /// <summary>
+    /// The video ad is shared and outlives this item, so the item's handler is taken off it.
+    /// </summary>
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+    }
 }

@@ -29,6 +29,10 @@ public class MintMaskCollider : MonoBehaviour
 				col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, col.gameObject.GetComponent<SpriteRenderer>().color.a + 0.01f);
 				return;
 			}
+			if (!base.gameObject.GetComponent<Drag>())
+			{
+				return;
+			}
 			UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
 			// The brush sprite is swapped before its collider is enabled, so it already looks like
 			// mint when it becomes usable.

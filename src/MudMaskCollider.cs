@@ -21,11 +21,15 @@ public class MudMaskCollider : MonoBehaviour
 		{
 			GameObject.Find("Indicator02").GetComponent<SpriteRenderer>().enabled = false;
 			base.gameObject.GetComponent<SpriteRenderer>().sprite = this.NewMudMask;
-			// Only alpha below 1 keeps filling; once it reaches 1, every further overlap frame
-			// reruns the handoff below.
+			// Only alpha below 1 keeps filling; once it reaches 1 the handoff below runs once, while
+			// the table still has its Drag.
 			if (col.gameObject.GetComponent<SpriteRenderer>().color.a < 1f)
 			{
 				col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, col.gameObject.GetComponent<SpriteRenderer>().color.a + 0.01f);
+				return;
+			}
+			if (!base.gameObject.GetComponent<Drag>())
+			{
 				return;
 			}
 			UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());

@@ -13,9 +13,9 @@ public class back_btn : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        // Escape is the Android back key. GetKey is true on every frame it is held, so the tween
-        // restarts each frame.
-        if (Input.GetKey(KeyCode.Escape))
+        // Escape is the Android back key. GetKeyDown is true only on the frame it goes down, so
+        // holding it starts the tween once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             iTween.ScaleTo(exit, iTween.Hash("x", 1.0f,"y", 1.0f,"easetype", iTween.EaseType.easeInOutBounce,"time",1.0f));
 
