@@ -178,10 +178,12 @@ public static class Scenes
         var bottle = Tool<ShowerCollider>("Water-Botle", cutting);
         var scissor = Tool<SessiorCollider>("Scissor", cutting);
         var trimmer = Tool<TrimmerCollider>("Trimmer", cutting);
-        var hairMasks = characters.Select((c, i) => Row($"Ch0{i + 1}HairMask", 35, c, $"Ch0{i + 1}HairMask", true)).ToArray();
-        var beardMasks = characters.Select((c, i) => Row($"Ch0{i + 1}BeardMask", 23, c, $"Ch0{i + 1}BeardMask", true)).ToArray();
-        (scissor._Mask, scissor._Mask2, scissor._Mask3) = (hairMasks[0], hairMasks[1], hairMasks[2]);
-        (trimmer._BeardMask01, trimmer._BeardMask02, trimmer._BeardMask03) = (beardMasks[0], beardMasks[1], beardMasks[2]);
+        // The scissors and trimmer cut the patch they touch, so their mask arrays are left empty.
+        for (int i = 0; i < characters.Length; i++)
+        {
+            Row($"Ch0{i + 1}HairMask", 35, characters[i], $"Ch0{i + 1}HairMask", true);
+            Row($"Ch0{i + 1}BeardMask", 23, characters[i], $"Ch0{i + 1}BeardMask", true);
+        }
         scene._TableItems = new[] { bottle.gameObject, Tool<CombCollider>("Comb", cutting).gameObject, scissor.gameObject,
             trimmer.gameObject, Tool<BlowerCollider>("Blower", cutting).gameObject, Tool<ColorCollider>("HairDyer", cutting).gameObject };
 
