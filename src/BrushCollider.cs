@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -24,10 +23,10 @@ public class BrushCollider : MonoBehaviour
 	/// </summary>
 	private void OnTriggerStay(Collider col)
 	{
-		Debug.Log(string.Empty + col.name);
+		Debug.Log(col.name);
 		// One brush object serves all three masks; the sprite swapped in by the table colliders
 		// only changes its look, and the drop tag picks which mask receives the alpha.
-		if (base.gameObject.name == "MaskingBrush")
+		if (gameObject.name == "MaskingBrush")
 		{
 			if (col.tag == "MudDrops")
 			{
@@ -47,8 +46,8 @@ public class BrushCollider : MonoBehaviour
 				{
 					// Removing Drag before the tween keeps the player from pulling the brush back
 					// while it slides out to local x 6.
-					UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
-					iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+					Destroy(gameObject.GetComponent<Drag>());
+					iTween.MoveTo(gameObject, iTween.Hash(new object[]
 					{
 						"x",
 						6f,
@@ -80,8 +79,8 @@ public class BrushCollider : MonoBehaviour
 				}
 				else
 				{
-					UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
-					iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+					Destroy(gameObject.GetComponent<Drag>());
+					iTween.MoveTo(gameObject, iTween.Hash(new object[]
 					{
 						"x",
 						6f,
@@ -113,8 +112,8 @@ public class BrushCollider : MonoBehaviour
 				}
 				else
 				{
-					UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
-					iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+					Destroy(gameObject.GetComponent<Drag>());
+					iTween.MoveTo(gameObject, iTween.Hash(new object[]
 					{
 						"x",
 						6f,

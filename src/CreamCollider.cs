@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -17,7 +16,7 @@ public class CreamCollider : MonoBehaviour
 
 	private void OnTriggerStay(Collider col)
 	{
-		if (base.gameObject.name == "CreamBrush" && col.gameObject.tag == "FaceWhitning")
+		if (gameObject.name == "CreamBrush" && col.gameObject.tag == "FaceWhitning")
 		{
 			GameObject.Find("Indicator08").GetComponent<SpriteRenderer>().enabled = false;
 			// Alpha climbs 0.01 per physics step from its start value; from zero that is about 100
@@ -30,8 +29,8 @@ public class CreamCollider : MonoBehaviour
 			{
 				// Drag is removed first so the brush cannot be dragged away from its parked local
 				// position during the one-second tween.
-				UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
-				iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+				Destroy(gameObject.GetComponent<Drag>());
+				iTween.MoveTo(gameObject, iTween.Hash(new object[]
 				{
 					"x",
 					0.135f,

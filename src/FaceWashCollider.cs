@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -17,10 +16,10 @@ public class FaceWashCollider : MonoBehaviour
 
 	private void OnTriggerStay(Collider col)
 	{
-		if (base.gameObject.name == "TableFaceWash" && col.gameObject.tag == "FaceWash")
+		if (gameObject.name == "TableFaceWash" && col.gameObject.tag == "FaceWash")
 		{
 			GameObject.Find("Indicator06").GetComponent<SpriteRenderer>().enabled = false;
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = this.NewFacewash;
+			gameObject.GetComponent<SpriteRenderer>().sprite = NewFacewash;
 			// The return keeps the finish steps from running until alpha reaches 1; every later
 			// stay call repeats them, so the tweens restart each step while contact lasts.
 			if (col.gameObject.GetComponent<SpriteRenderer>().color.a < 1f)
@@ -28,8 +27,8 @@ public class FaceWashCollider : MonoBehaviour
 				col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, col.gameObject.GetComponent<SpriteRenderer>().color.a + 0.01f);
 				return;
 			}
-			UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
-			iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+			Destroy(gameObject.GetComponent<Drag>());
+			iTween.MoveTo(gameObject, iTween.Hash(new object[]
 			{
 				"x",
 				2.59f,
@@ -63,9 +62,9 @@ public class FaceWashCollider : MonoBehaviour
 
 	private void OnTriggerExit(Collider other)
 	{
-		if (base.gameObject.name == "TableFaceWash" && other.gameObject.tag == "FaceWash")
+		if (gameObject.name == "TableFaceWash" && other.gameObject.tag == "FaceWash")
 		{
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = this.OldFacewash;
+			gameObject.GetComponent<SpriteRenderer>().sprite = OldFacewash;
 		}
 	}
 

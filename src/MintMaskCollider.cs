@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -17,27 +16,27 @@ public class MintMaskCollider : MonoBehaviour
 
 	private void OnTriggerStay(Collider col)
 	{
-		if (base.gameObject.name == "TableMintMask" && col.gameObject.tag == "MintDrops")
+		if (gameObject.name == "TableMintMask" && col.gameObject.tag == "MintDrops")
 		{
 			GameObject.Find("Indicator03").GetComponent<SpriteRenderer>().enabled = false;
 			// The shower particles from the mud rinse are stopped here, as their exit handler may
 			// not have run if the shower left while tweening.
 			GameObject.Find("shower_particl1").GetComponent<ParticleSystem>().Stop();
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = this.NewMintMask;
+			gameObject.GetComponent<SpriteRenderer>().sprite = NewMintMask;
 			if (col.gameObject.GetComponent<SpriteRenderer>().color.a < 1f)
 			{
 				col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, col.gameObject.GetComponent<SpriteRenderer>().color.a + 0.01f);
 				return;
 			}
-			if (!base.gameObject.GetComponent<Drag>())
+			if (!gameObject.GetComponent<Drag>())
 			{
 				return;
 			}
-			UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
+			Destroy(gameObject.GetComponent<Drag>());
 			// The brush sprite is swapped before its collider is enabled, so it already looks like
 			// mint when it becomes usable.
-			GameObject.Find("MaskingBrush").GetComponent<SpriteRenderer>().sprite = this.MintBrush;
-			iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+			GameObject.Find("MaskingBrush").GetComponent<SpriteRenderer>().sprite = MintBrush;
+			iTween.MoveTo(gameObject, iTween.Hash(new object[]
 			{
 				"x",
 				-1.82f,
@@ -68,9 +67,9 @@ public class MintMaskCollider : MonoBehaviour
 
 	private void OnTriggerExit(Collider other)
 	{
-		if (base.gameObject.name == "TableMintMask" && other.gameObject.tag == "MintDrops")
+		if (gameObject.name == "TableMintMask" && other.gameObject.tag == "MintDrops")
 		{
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = this.OldMintMask;
+			gameObject.GetComponent<SpriteRenderer>().sprite = OldMintMask;
 		}
 	}
 

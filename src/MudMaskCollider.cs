@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -17,10 +16,10 @@ public class MudMaskCollider : MonoBehaviour
 
 	private void OnTriggerStay(Collider col)
 	{
-		if (base.gameObject.name == "TableMudMask" && col.gameObject.tag == "MudDrops")
+		if (gameObject.name == "TableMudMask" && col.gameObject.tag == "MudDrops")
 		{
 			GameObject.Find("Indicator02").GetComponent<SpriteRenderer>().enabled = false;
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = this.NewMudMask;
+			gameObject.GetComponent<SpriteRenderer>().sprite = NewMudMask;
 			// Only alpha below 1 keeps filling; once it reaches 1 the handoff below runs once, while
 			// the table still has its Drag.
 			if (col.gameObject.GetComponent<SpriteRenderer>().color.a < 1f)
@@ -28,14 +27,14 @@ public class MudMaskCollider : MonoBehaviour
 				col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, col.gameObject.GetComponent<SpriteRenderer>().color.a + 0.01f);
 				return;
 			}
-			if (!base.gameObject.GetComponent<Drag>())
+			if (!gameObject.GetComponent<Drag>())
 			{
 				return;
 			}
-			UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
-			GameObject.Find("MaskingBrush").GetComponent<SpriteRenderer>().sprite = this.MudBrush;
+			Destroy(gameObject.GetComponent<Drag>());
+			GameObject.Find("MaskingBrush").GetComponent<SpriteRenderer>().sprite = MudBrush;
 			GameObject.Find("Indicator07").GetComponent<SpriteRenderer>().enabled = true;
-			iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+			iTween.MoveTo(gameObject, iTween.Hash(new object[]
 			{
 				"x",
 				-2.64f,
@@ -69,9 +68,9 @@ public class MudMaskCollider : MonoBehaviour
 
 	private void OnTriggerExit(Collider other)
 	{
-		if (base.gameObject.name == "TableMudMask" && other.gameObject.tag == "MudDrops")
+		if (gameObject.name == "TableMudMask" && other.gameObject.tag == "MudDrops")
 		{
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = this.OldMudMask;
+			gameObject.GetComponent<SpriteRenderer>().sprite = OldMudMask;
 		}
 	}
 

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -21,7 +20,7 @@ public class PimpleRemoverCollider : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter(Collider col)
 	{
-		if (base.gameObject.name == "Pimple_Remover" && col.gameObject.tag == "Pimples")
+		if (gameObject.name == "Pimple_Remover" && col.gameObject.tag == "Pimples")
 		{
 			GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("pimple removing").GetComponent<AudioSource>().Play();
@@ -32,8 +31,8 @@ public class PimpleRemoverCollider : MonoBehaviour
 				col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, col.gameObject.GetComponent<SpriteRenderer>().color.a - 0.1f);
 				return;
 			}
-			UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
-			iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+			Destroy(gameObject.GetComponent<Drag>());
+			iTween.MoveTo(gameObject, iTween.Hash(new object[]
 			{
 				"x",
 				-3.88f,

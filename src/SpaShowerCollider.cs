@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -17,7 +16,7 @@ public class SpaShowerCollider : MonoBehaviour
 
 	private void OnTriggerEnter(Collider col)
 	{
-		if (base.gameObject.name == "Shower")
+		if (gameObject.name == "Shower")
 		{
 			if (col.gameObject.tag == "MudMask")
 			{
@@ -32,9 +31,9 @@ public class SpaShowerCollider : MonoBehaviour
 				}
 				// Once a layer is empty, Drag is removed so the parked shower at local (2, -6.58)
 				// cannot be pulled back mid-tween.
-				UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
+				Destroy(gameObject.GetComponent<Drag>());
 				GameObject.Find("shower_particl1").GetComponent<ParticleSystem>().Stop();
-				iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+				iTween.MoveTo(gameObject, iTween.Hash(new object[]
 				{
 					"x",
 					2f,
@@ -65,9 +64,9 @@ public class SpaShowerCollider : MonoBehaviour
 					col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, col.gameObject.GetComponent<SpriteRenderer>().color.a - 0.1f);
 					return;
 				}
-				UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
+				Destroy(gameObject.GetComponent<Drag>());
 				GameObject.Find("shower_particl1").GetComponent<ParticleSystem>().Stop();
-				iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+				iTween.MoveTo(gameObject, iTween.Hash(new object[]
 				{
 					"x",
 					2f,
@@ -98,9 +97,9 @@ public class SpaShowerCollider : MonoBehaviour
 					col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, col.gameObject.GetComponent<SpriteRenderer>().color.a - 0.1f);
 					return;
 				}
-				UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
+				Destroy(gameObject.GetComponent<Drag>());
 				GameObject.Find("shower_particl1").GetComponent<ParticleSystem>().Stop();
-				iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+				iTween.MoveTo(gameObject, iTween.Hash(new object[]
 				{
 					"x",
 					2f,
@@ -131,9 +130,9 @@ public class SpaShowerCollider : MonoBehaviour
 					col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, col.gameObject.GetComponent<SpriteRenderer>().color.a - 0.1f);
 					return;
 				}
-				UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
+				Destroy(gameObject.GetComponent<Drag>());
 				GameObject.Find("shower_particl1").GetComponent<ParticleSystem>().Stop();
-				iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+				iTween.MoveTo(gameObject, iTween.Hash(new object[]
 				{
 					"x",
 					2f,
@@ -156,7 +155,7 @@ public class SpaShowerCollider : MonoBehaviour
 	/// </summary>
 	private void OnTriggerExit(Collider other)
 	{
-		if (base.gameObject.name == "Shower")
+		if (gameObject.name == "Shower")
 		{
 			if (other.gameObject.tag == "MudMask")
 			{
