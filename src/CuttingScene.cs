@@ -285,7 +285,7 @@ public class CuttingScene : MonoBehaviour
     //setting the color of character(EyeBrow)
     void EyeBrowColorBtnFun(int x)
     {
-        // Same pattern as the moustache: 25 eyebrow objects, z-style 1-based index x from 1 to 25.
+        // Same pattern as the moustache: 25 eyebrow objects, x is 1-based, from 1 to 25.
         GameObject.Find("eyebrows").GetComponent<SpriteRenderer>().enabled = false;
         for (int i = 0; i <= 24; i++)
         {

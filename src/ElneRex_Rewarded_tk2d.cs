@@ -9,7 +9,7 @@ using UnityEngine.Advertisements;
 public class ElneRex_Rewarded_tk2d : MonoBehaviour {
 
     // Ads variables.
-    RewardBasedVideoAd rewardBasedVideo2;
+    RewardBasedVideoAd rewardBasedVideo;
     SpriteRenderer gameObjectRenderer;
     BoxCollider myBoxCollider;
     public Sprite lockIcon;
@@ -25,8 +25,8 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour {
     void Start()
     {
         // Ads.
-        rewardBasedVideo2 = RewardBasedVideoAd.Instance;
-        rewardBasedVideo2.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideo = RewardBasedVideoAd.Instance;
+        rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
         RequestRewardBasedVideo();
 
         gameObjectRenderer = GetComponent<SpriteRenderer>();
@@ -52,16 +52,16 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour {
     void RequestRewardBasedVideo()
     {
         AdRequest request = new AdRequest.Builder().Build();
-        rewardBasedVideo2.LoadAd(request, rew_id);
+        rewardBasedVideo.LoadAd(request, rew_id);
         has_requested = true;
     }
     void OnMouseDown()
     {
         Debug.Log("Clicked");
         // Tries the AdMob video first, then Unity Ads, and otherwise shows the pop-up.
-        if (has_requested && rewardBasedVideo2.IsLoaded())
+        if (has_requested && rewardBasedVideo.IsLoaded())
         {
-            rewardBasedVideo2.Show();
+            rewardBasedVideo.Show();
             PlayerPrefs.SetInt(gameObject.name, 1);
             Destroy(GetComponent<ElneRex_Rewarded_tk2d>());
             gameObjectRenderer.color = new Color(1, 1, 1, 1);
@@ -92,7 +92,7 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour {
         {
             adAvailable = Advertisement.IsReady(placementId);
             // Shows the lock icon only while neither network has a video ready.
-            if (!adAvailable && !rewardBasedVideo2.IsLoaded())
+            if (!adAvailable && !rewardBasedVideo.IsLoaded())
             {
                 videoIcon.GetComponent<SpriteRenderer>().sprite = lockIcon;
             }
