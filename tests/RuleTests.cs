@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 using Xunit;
 using static Play;
 
-/// <summary>The rules and branches that the jobs rest on.</summary>
+/// <summary>The rules and branches that the screens and salon steps rest on.</summary>
 public class RuleTests : Round
 {
     [Fact]

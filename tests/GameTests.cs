@@ -4,8 +4,8 @@ using UnityEngine.Advertisements;
 using Xunit;
 using static Play;
 
-/// <summary>One test a job, played as the player would.</summary>
-public class JobTests : Round
+/// <summary>Each screen and salon step, played as the player would.</summary>
+public class GameTests : Round
 {
     [Fact]
     public void MainMenuOpensTheDoorsGrowsPlayAndOpensTheStorePages()
